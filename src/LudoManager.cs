@@ -1703,6 +1703,7 @@ public class LudoManager : MonoBehaviour
         if(tempgameovercnt == 3)   //GameOver popup
         {
             Instantiate(gameover, new Vector3(7.5f, 0, 7.5f), Quaternion.Euler(90, 0, 0));
+            freezAlll();
             AdsManager.Show();
         }
     }

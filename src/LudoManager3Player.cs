@@ -243,6 +243,7 @@ public class LudoManager3Player : MonoBehaviour
         if (tempgameovercnt == 2)
         {
            Instantiate(gameover, new Vector3(7.5f, 0, 7.5f), Quaternion.Euler(90, 0, 0));
+           freezAlll();
         }
     }
     public void freezAlll()

@@ -1,0 +1,126 @@
+using System.Linq;
+using UnityEngine;
+using UnityEngine.Advertisements;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+/// <summary>The four match scenes, each through its own manager and dice script.</summary>
+public class MatchTests : GameTest
+{
+    [Theory]
+    [InlineData("4Player", "Red Green Blue Yellow Red")]
+    [InlineData("3Player", "Red Green Yellow Red")]
+    [InlineData("2Player", "Green Yellow Green")]
+    public void RollEnterMoveAndPassTheTurn(string scene, string order)
+    {
+        string[] turns = order.Split(' ');
+        Load(scene);
+        rolls.Enqueue(5);
+        rolls.Enqueue(2);
+        Do("tap Dice", "wait 1");
+        string faces = Host.Show();
+        Assert.Contains(": 6 selected", faces);
+        Assert.Contains(": 3 selected", faces);
+        Do("wait 2");
+        Assert.Equal((8, 10), Tile("Yellow1"));
+        Assert.Equal(turns[0], Turn());
+        foreach (string next in turns.Skip(1).Take(turns.Length - 2))
+        {
+            Roll(0, 1);
+            Assert.Equal(next, Turn());
+        }
+
+        rolls.Enqueue(5);
+        rolls.Enqueue(1);
+        Do("tap Dice", "wait 1");
+        Assert.Equal((10, 13), Tile("Yellow3"));
+        Do("tap Yellow3", "wait 2");
+        Assert.Equal((8, 11), Tile("Yellow3"));
+        Assert.Equal((8, 10), Tile("Yellow1"));
+        Assert.Equal(turns[^1], Turn());
+    }
+
+    [Fact]
+    public void ComputerPlaysYellowByItselfAndTheUserPlaysGreen()
+    {
+        rolls.Enqueue(5);
+        rolls.Enqueue(2);
+        Load("CPU2Player");
+        Do("wait 3");
+        Assert.Contains(Enumerable.Range(1, 4), n => Tile("Yellow" + n) == (8, 10));
+        Assert.Equal("Green", Turn());
+        Roll(5, 2);
+        Assert.Equal((6, 4), Tile("Green1"));
+        Assert.Equal("Yellow", Turn());
+    }
+
+    [Theory]
+    [InlineData("4Player")]
+    [InlineData("3Player")]
+    [InlineData("2Player")]
+    [InlineData("CPU2Player")]
+    public void QuitOrEscapeShowsTheOverlayAndLocksTheDie(string scene)
+    {
+        Load(scene);
+        Do("press Quit");
+        Assert.True(Find("Image").activeSelf);
+        Assert.True(Locked("Dice"));
+        Do("press NO");
+        Assert.False(Find("Image").activeSelf);
+        Assert.False(Locked("Dice"));
+        Do("key escape");
+        Assert.True(Find("Image").activeSelf);
+        Assert.True(Locked("Dice"));
+        Do("press YES");
+        Assert.Equal("Home", SceneManager.GetActiveScene().name);
+    }
+
+    /// <summary>
+    /// All but one colour home and that colour's last piece one tile short: with the die face of 2
+    /// put back, the face of 1 brings it in and the game is over.
+    /// </summary>
+    [Theory]
+    [InlineData("4Player", typeof(ShuffleDice), "Red Green Yellow")]
+    [InlineData("3Player", typeof(ShuffleDice3Player), "Red Yellow")]
+    [InlineData("2Player", typeof(ShuffleDice2Player), "Yellow")]
+    [InlineData("CPU2Player", typeof(CPUShuffleDice2Player), "Green")]
+    public void GameOverFreezesPiecesAndDieAndAsksForAnAd(string scene, System.Type dice, string finishers)
+    {
+        Load(scene);
+        if (scene == "3Player")
+        {
+            // The 3-player pieces take taps from their side's second turn on.
+            Roll(0, 1);
+            Roll(0, 1);
+            Roll(0, 1);
+        }
+        dynamic manager = Find("Dice").GetComponent<MonoBehaviour>();
+        string[] colours = finishers.Split(' ');
+        foreach (string colour in colours)
+        {
+            int first = System.Array.IndexOf(Scenes.Colours, colour) * 4;
+            int goal = new[] { 57, 63, 69, 75 }[first / 4];
+            for (int n = 0; n < 4; n++)
+            {
+                manager.location[first + n] = n == 3 && colour == colours[^1] ? goal - 1 : goal;
+                ((GameObject)manager.Pieces[first + n]).transform.position = manager.path[manager.location[first + n]];
+            }
+        }
+        if (scene == "CPU2Player")
+        {
+            rolls.Enqueue(0);
+            rolls.Enqueue(1);
+            Do("wait 3");
+        }
+        Advertisement.SetReady(true);
+        rolls.Enqueue(0);
+        rolls.Enqueue(1);
+        Do("tap Dice", "wait 1");
+        Host.Tap((GameObject)dice.GetField("go2").GetValue(null));
+        string output = Do("tap " + colours[^1] + "4", "wait 2");
+        Assert.Contains("marker: gameover", Host.Show());
+        Assert.Contains("ad: video", output);
+        Assert.True(Locked("Dice"));
+        Assert.All(((System.Collections.Generic.List<GameObject>)manager.Pieces), p => Assert.False(p.GetComponent<BoxCollider>().enabled));
+    }
+}
