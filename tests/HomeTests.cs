@@ -16,7 +16,8 @@ public class HomeTests : GameTest
     [Fact]
     public void HomeOpensWithPanelsAndPlayerButtonsHidden()
     {
-        Load("Home");
+        Assert.StartsWith("scene: Home\n", Host.Start());
+        Do("wait 1");
         Assert.False(Find("RulesPanel").activeSelf);
         Assert.False(Find("QuitPrompt").activeSelf);
         Assert.All(PlayerButtons, b => Assert.False(Find(b).activeSelf));
