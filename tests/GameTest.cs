@@ -29,6 +29,7 @@ public abstract class GameTest
     static GameTest()
     {
         Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", PrefsFile);
+        AppDomain.CurrentDomain.ProcessExit += (sender, e) => File.Delete(PrefsFile);
         Scenes.Register();
     }
 

@@ -65,7 +65,6 @@ namespace UnityEngine
     {
         public Collider collider;
         public Vector3 point;
-        public Transform transform => collider.transform;
     }
 
     public static class LayerMask
