@@ -134,7 +134,7 @@ public static class Scenes
         TDice script = dice.AddComponent<TDice>();
 
         var pieces = new List<GameObject>();
-        for (int c = 0; c < colours && c < 4; c++)
+        for (int c = 0; c < colours; c++)
         {
             for (int n = 0; n < 4; n++)
             {

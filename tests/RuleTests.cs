@@ -45,7 +45,7 @@ public class RuleTests : GameTest
     }
 
     [Fact]
-    public void ACaptureSendsALoneOpponentHomeButNotOnASafeCellNorOntoTwo()
+    public void ACaptureSendsALoneOpponentHomeButNotOntoTwo()
     {
         Load("4Player");
         Place("Yellow1", 1);
@@ -62,22 +62,18 @@ public class RuleTests : GameTest
         Assert.Equal((8, 10), Tile("Yellow1"));
         Assert.Equal((8, 10), Tile("Red1"));
         Assert.Equal((8, 10), Tile("Red2"));
+    }
 
+    /// <summary>Path index 8 is a safe cell: nobody is captured there, so the two pieces share it.</summary>
+    [Fact]
+    public void OnASafeCellTwoPiecesShrinkAndStandApartAndGrowBackWhenOneLeaves()
+    {
         Load("4Player");
         Place("Yellow1", 6);
         Place("Red1", 8);
         Roll(0, 0);
         Assert.Equal((12, 8), Tile("Red1"));
         Assert.Equal((12, 8), Tile("Yellow1"));
-    }
-
-    [Fact]
-    public void TwoPiecesOnACellShrinkAndStandApartAndGrowBackWhenOneLeaves()
-    {
-        Load("4Player");
-        Place("Yellow1", 6);
-        Place("Red1", 8);
-        Roll(0, 0);
         Assert.Equal(0.5f, Scale("Yellow1"));
         Assert.Equal(0.5f, Scale("Red1"));
         Assert.NotEqual(Find("Yellow1").transform.position.ToString(), Find("Red1").transform.position.ToString());
