@@ -699,19 +699,19 @@ public class CPULudoManager2Player : MonoBehaviour
                     // The landing cell is computed as location + mainvalue + 1, which equals the
                     // step count Move will take. For example, a piece on 10 with mainvalue 3 lands
                     // on 14. The sum does not follow the 50→52 or 24→58 jumps or the 51→0 wrap.
-                    if (GetAnypieceishere(location[0] + CPUShuffleDice2Player.mainvalue + 1, 0) != -1 && !Yellow1athome())
+                    if (GetAnypieceishere(location[0] + CPUShuffleDice2Player.mainvalue + 1, 0) != -1 && !ManualValidMoveYellow(location[0], 0))
                     {
                         TempValid.Add(0);
                     }
-                    if (GetAnypieceishere(location[1] + CPUShuffleDice2Player.mainvalue + 1, 1) != -1 && !Yellow2athome())
+                    if (GetAnypieceishere(location[1] + CPUShuffleDice2Player.mainvalue + 1, 1) != -1 && !ManualValidMoveYellow(location[1], 1))
                     {
                         TempValid.Add(1);
                     }
-                    if (GetAnypieceishere(location[2] + CPUShuffleDice2Player.mainvalue + 1, 2) != -1 && !Yellow3athome())
+                    if (GetAnypieceishere(location[2] + CPUShuffleDice2Player.mainvalue + 1, 2) != -1 && !ManualValidMoveYellow(location[2], 2))
                     {
                         TempValid.Add(2);
                     }
-                    if (GetAnypieceishere(location[3] + CPUShuffleDice2Player.mainvalue + 1, 3) != -1 && !Yellow4athome())
+                    if (GetAnypieceishere(location[3] + CPUShuffleDice2Player.mainvalue + 1, 3) != -1 && !ManualValidMoveYellow(location[3], 3))
                     {
                         TempValid.Add(3);
                     }
@@ -914,19 +914,19 @@ public class CPULudoManager2Player : MonoBehaviour
                     }
                 }
 
-                if (GetAnypieceishere(location[0] + CPUShuffleDice2Player.mainvalue + 1, 0) != -1 && !Yellow1athome())
+                if (GetAnypieceishere(location[0] + CPUShuffleDice2Player.mainvalue + 1, 0) != -1 && !ManualValidMoveYellow(location[0], 0))
                 {
                     TempValid.Add(0);
                 }
-                if (GetAnypieceishere(location[1] + CPUShuffleDice2Player.mainvalue + 1, 1) != -1 && !Yellow2athome())
+                if (GetAnypieceishere(location[1] + CPUShuffleDice2Player.mainvalue + 1, 1) != -1 && !ManualValidMoveYellow(location[1], 1))
                 {
                     TempValid.Add(1);
                 }
-                if (GetAnypieceishere(location[2] + CPUShuffleDice2Player.mainvalue + 1, 2) != -1 && !Yellow3athome())
+                if (GetAnypieceishere(location[2] + CPUShuffleDice2Player.mainvalue + 1, 2) != -1 && !ManualValidMoveYellow(location[2], 2))
                 {
                     TempValid.Add(2);
                 }
-                if (GetAnypieceishere(location[3] + CPUShuffleDice2Player.mainvalue + 1, 3) != -1 && !Yellow4athome())
+                if (GetAnypieceishere(location[3] + CPUShuffleDice2Player.mainvalue + 1, 3) != -1 && !ManualValidMoveYellow(location[3], 3))
                 {
                     TempValid.Add(3);
                 }

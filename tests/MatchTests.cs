@@ -54,6 +54,32 @@ public class MatchTests : GameTest
         Assert.Equal("Yellow", Turn());
     }
 
+    /// <summary>
+    /// A finished Yellow1 would land on the green piece in green's home column: the computer must
+    /// not pick it for a capture, but move Yellow4 and pass the turn.
+    /// </summary>
+    [Fact]
+    public void ComputerCapturesOnlyWithAPieceWhoseMoveFits()
+    {
+        rolls.Enqueue(0);
+        rolls.Enqueue(0);
+        Load("CPU2Player");
+        dynamic manager = Find("Dice").GetComponent<MonoBehaviour>();
+        // Yellow 1..4, then Green 1..4; Yellow2 and Green2 stay in the yard (-1 and 25).
+        int[] start = { 57, -1, 57, 17, 4, 25, 59, 38 };
+        for (int n = 0; n < start.Length; n++)
+        {
+            manager.location[n] = start[n];
+            if (start[n] != -1 && n != 5)
+            {
+                ((GameObject)manager.Pieces[n]).transform.position = manager.path[start[n]];
+            }
+        }
+        Do("wait 3");
+        Assert.Equal(19, (int)manager.location[3]);
+        Assert.Equal("Green", Turn());
+    }
+
     [Theory]
     [InlineData("4Player")]
     [InlineData("3Player")]
