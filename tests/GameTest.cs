@@ -69,6 +69,14 @@ public abstract class GameTest
 
     protected static GameObject Find(string name) => PlayerLoop.Scene.First(o => o.name == name);
 
+    /// <summary>Puts a piece on a path index of the match's manager, as if it had walked there.</summary>
+    protected static void Place(string piece, int location)
+    {
+        dynamic manager = Find("Dice").GetComponent<MonoBehaviour>();
+        manager.location[manager.Pieces.IndexOf(Find(piece))] = location;
+        Find(piece).transform.position = manager.path[location];
+    }
+
     protected static (int, int) Tile(string name)
     {
         Vector3 p = Find(name).transform.position;

@@ -64,19 +64,14 @@ public class MatchTests : GameTest
         rolls.Enqueue(0);
         rolls.Enqueue(0);
         Load("CPU2Player");
-        dynamic manager = Find("Dice").GetComponent<MonoBehaviour>();
-        // Yellow 1..4, then Green 1..4; Yellow2 and Green2 stay in the yard (-1 and 25).
-        int[] start = { 57, -1, 57, 17, 4, 25, 59, 38 };
-        for (int n = 0; n < start.Length; n++)
-        {
-            manager.location[n] = start[n];
-            if (start[n] != -1 && n != 5)
-            {
-                ((GameObject)manager.Pieces[n]).transform.position = manager.path[start[n]];
-            }
-        }
+        Place("Yellow1", 57);
+        Place("Yellow3", 57);
+        Place("Yellow4", 17);
+        Place("Green1", 4);
+        Place("Green3", 59);
+        Place("Green4", 38);
         Do("wait 3");
-        Assert.Equal(19, (int)manager.location[3]);
+        Assert.Equal(19, Find("Dice").GetComponent<CPULudoManager2Player>().location[3]);
         Assert.Equal("Green", Turn());
     }
 
@@ -124,12 +119,10 @@ public class MatchTests : GameTest
         string[] colours = finishers.Split(' ');
         foreach (string colour in colours)
         {
-            int first = System.Array.IndexOf(Scenes.Colours, colour) * 4;
-            int goal = new[] { 57, 63, 69, 75 }[first / 4];
-            for (int n = 0; n < 4; n++)
+            int goal = new[] { 57, 63, 69, 75 }[System.Array.IndexOf(Scenes.Colours, colour)];
+            for (int n = 1; n <= 4; n++)
             {
-                manager.location[first + n] = n == 3 && colour == colours[^1] ? goal - 1 : goal;
-                ((GameObject)manager.Pieces[first + n]).transform.position = manager.path[manager.location[first + n]];
+                Place(colour + n, n == 4 && colour == colours[^1] ? goal - 1 : goal);
             }
         }
         if (scene == "CPU2Player")

@@ -6,14 +6,6 @@ public class RuleTests : GameTest
 {
     static LudoManager Manager => Find("Dice").GetComponent<LudoManager>();
 
-    /// <summary>Puts a piece on a path index, as if it had walked there.</summary>
-    static void Place(string piece, int location)
-    {
-        int index = Manager.Pieces.IndexOf(Find(piece));
-        Manager.location[index] = location;
-        Find(piece).transform.position = Manager.path[location];
-    }
-
     static float Scale(string piece) => Find(piece).transform.localScale.x;
 
     [Fact]
