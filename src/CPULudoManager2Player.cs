@@ -1683,8 +1683,9 @@ public class CPULudoManager2Player : MonoBehaviour
     }
     /// <summary>
     /// Picks a yellow move for whichever die is still unused. With both unused, one die is chosen
-    /// at random first. Only board pieces whose selected die fits are candidates, so this never
-    /// brings a piece out of the yard.
+    /// at random first, and the other is taken when the chosen one does not fit the picked piece.
+    /// Only board pieces that a die fits are candidates, so this never brings a piece out of the
+    /// yard.
     /// </summary>
     public void CustomMove()
     {
@@ -1726,6 +1727,11 @@ public class CPULudoManager2Player : MonoBehaviour
             if (valid.Count > 0)
             {
                 x = CPUShuffleDice2Player.Genrandom(0, valid.Count);
+                if (ManualValidMoveYellow(location[valid[x]], valid[x]))
+                {
+                    CPUShuffleDice2Player.ClickD1();
+                    CPUShuffleDice2Player.ClickD2();
+                }
                 if (valid[x] == 0)
                 {
                     Moveyellow(0);

@@ -255,7 +255,7 @@ public class CPUShuffleDice2Player : MonoBehaviour
 
     private void ClickD2clone()
     {
-        if (!go2isused)
+        if (!go2isused && !d2)
         {
             d2 = !d2;
             if (d2) //+i basildi

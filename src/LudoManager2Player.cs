@@ -1315,9 +1315,9 @@ public class LudoManager2Player : MonoBehaviour
     /// </summary>
     private void PiecesFreeze()
     {
-        for (int i = 0; i < 7; i++)
+        for (int i = 0; i < 8; i++)
         {
-            if (i > 0 && i < 4)
+            if (i < 4)
             {
                 if (location[i] == 57)
                 {

@@ -1937,9 +1937,9 @@ public class LudoManager3Player : MonoBehaviour
 		}
 
 		//Disable colider when coins reach to destination
-		for (int x = 0; x < 7; x++)
+		for (int x = 0; x < 12; x++)
         {
-            if (x > 0 && x < 4)
+            if (x < 4)
             {
                 if (location[x] == 57)
                 {
@@ -1955,6 +1955,10 @@ public class LudoManager3Player : MonoBehaviour
 					Pieces[x].GetComponent<BoxCollider>().enabled = false;
 
                 }
+            }
+            else if (location[x] == 69)
+            {
+				Pieces[x].GetComponent<BoxCollider>().enabled = false;
             }
         }
 

@@ -288,7 +288,7 @@ public class ShuffleDice : MonoBehaviour
     /// </summary>
     private void ClickD2clone()
     {
-        if (!go2isused)
+        if (!go2isused && !d2)
         {
             d2 = !d2;
 

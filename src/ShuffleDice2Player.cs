@@ -230,7 +230,7 @@ public class ShuffleDice2Player : MonoBehaviour {
     }
 
     void ClickD2clone() {
-        if (go2isused == false) {
+        if (go2isused == false && d2 == false) {
             d2 = !d2;
             if (d2) {
                 mainvalue = mainvalue + value2 + 1;

@@ -238,7 +238,7 @@ public class ShuffleDice3Player : MonoBehaviour
     }
     private void ClickD2clone()
     {
-        if (!go2isused)
+        if (!go2isused && !d2)
         {
             d2 = !d2;
             if (d2)

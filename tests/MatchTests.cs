@@ -75,6 +75,23 @@ public class MatchTests : GameTest
         Assert.Equal("Green", Turn());
     }
 
+    /// <summary>
+    /// Yellow1 three short of its goal and a 5 with a 1: the computer walks it by the 1 and does
+    /// not finish it with the 5.
+    /// </summary>
+    [Fact]
+    public void ComputerMovesAPieceOnlyByADieThatFitsIt()
+    {
+        rolls.Enqueue(4);
+        rolls.Enqueue(0);
+        Load("CPU2Player");
+        Place("Yellow1", 54);
+        for (int n = 2; n <= 4; n++) Place("Yellow" + n, 57);
+        Do("wait 4");
+        Assert.Equal(55, Find("Dice").GetComponent<CPULudoManager2Player>().location[0]);
+        Assert.Equal("Green", Turn());
+    }
+
     [Theory]
     [InlineData("4Player")]
     [InlineData("3Player")]
