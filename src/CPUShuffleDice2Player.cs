@@ -249,7 +249,8 @@ public class CPUShuffleDice2Player : MonoBehaviour
                 go = Instantiate(dises[value], D1loc, Quaternion.Euler(90, 0, 0));
             }    
         }
-        // The second die is toggled after a 0.5 s delay. ld.CPU runs only after both dice are set.
+        // The second die is selected after a 0.5 s delay, unless it already is. ld.CPU runs only
+        // after both dice are set.
         Invoke("ClickD2clone",0.5f) ;
     }
 
