@@ -92,6 +92,20 @@ public class MatchTests : GameTest
         Assert.Equal("Green", Turn());
     }
 
+    /// <summary>A face tapped after the shake, before the game selects it itself, stays selected.</summary>
+    [Fact]
+    public void AFaceTappedBeforeTheAutomaticSelectionStaysSelected()
+    {
+        Load("3Player");
+        rolls.Enqueue(1);
+        rolls.Enqueue(2);
+        Do("tap Dice", "wait 0.6");
+        Host.Tap(ShuffleDice3Player.go2);
+        Do("wait 0.4");
+        Assert.Equal(4, ShuffleDice3Player.mainvalue);
+        Assert.Contains("die face d-3(Clone): 3 selected", Host.Show());
+    }
+
     [Theory]
     [InlineData("4Player")]
     [InlineData("3Player")]
