@@ -133,83 +133,83 @@ public class CPULudoManager2Player : MonoBehaviour
         // The order of these Add calls defines the index meaning used everywhere else. Inserting,
         // removing or reordering a cell shifts every hard-coded index (25, 50, 51, 57, 58, 63 and
         // the safe-cell lists). Entries 0-51 walk the ring, starting from yellow's entry cell.
-        path.Add(tilePosition.GetTileCenter((float)8, (float)13));
-        path.Add(tilePosition.GetTileCenter((float)8, (float)12));
-        path.Add(tilePosition.GetTileCenter((float)8, (float)11));
-        path.Add(tilePosition.GetTileCenter((float)8, (float)10));
-        path.Add(tilePosition.GetTileCenter((float)8, (float)9));
-        path.Add(tilePosition.GetTileCenter((float)9, (float)8));
-        path.Add(tilePosition.GetTileCenter((float)10, (float)8));
-        path.Add(tilePosition.GetTileCenter((float)11, (float)8));
-        path.Add(tilePosition.GetTileCenter((float)12, (float)8));
-        path.Add(tilePosition.GetTileCenter((float)13, (float)8));
-        path.Add(tilePosition.GetTileCenter((float)14, (float)8));
+        path.Add(tilePosition.GetTileCenter(8, 13));
+        path.Add(tilePosition.GetTileCenter(8, 12));
+        path.Add(tilePosition.GetTileCenter(8, 11));
+        path.Add(tilePosition.GetTileCenter(8, 10));
+        path.Add(tilePosition.GetTileCenter(8, 9));
+        path.Add(tilePosition.GetTileCenter(9, 8));
+        path.Add(tilePosition.GetTileCenter(10, 8));
+        path.Add(tilePosition.GetTileCenter(11, 8));
+        path.Add(tilePosition.GetTileCenter(12, 8));
+        path.Add(tilePosition.GetTileCenter(13, 8));
+        path.Add(tilePosition.GetTileCenter(14, 8));
 
 
-        path.Add(tilePosition.GetTileCenter((float)14, (float)7));
-        path.Add(tilePosition.GetTileCenter((float)14, (float)6));
-        path.Add(tilePosition.GetTileCenter((float)13, (float)6));
-        path.Add(tilePosition.GetTileCenter((float)12, (float)6));
-        path.Add(tilePosition.GetTileCenter((float)11, (float)6));
-        path.Add(tilePosition.GetTileCenter((float)10, (float)6));
-        path.Add(tilePosition.GetTileCenter((float)9, (float)6));
-        path.Add(tilePosition.GetTileCenter((float)8, (float)5));
-        path.Add(tilePosition.GetTileCenter((float)8, (float)4));
-        path.Add(tilePosition.GetTileCenter((float)8, (float)3));
-        path.Add(tilePosition.GetTileCenter((float)8, (float)2));
-        path.Add(tilePosition.GetTileCenter((float)8, (float)1));
-        path.Add(tilePosition.GetTileCenter((float)8, (float)0));
-        path.Add(tilePosition.GetTileCenter((float)7, (float)0));
-        path.Add(tilePosition.GetTileCenter((float)6, (float)0));
-        path.Add(tilePosition.GetTileCenter((float)6, (float)1));
-        path.Add(tilePosition.GetTileCenter((float)6, (float)2));
-        path.Add(tilePosition.GetTileCenter((float)6, (float)3));
-        path.Add(tilePosition.GetTileCenter((float)6, (float)4));
-        path.Add(tilePosition.GetTileCenter((float)6, (float)5));
-        path.Add(tilePosition.GetTileCenter((float)5, (float)6));
+        path.Add(tilePosition.GetTileCenter(14, 7));
+        path.Add(tilePosition.GetTileCenter(14, 6));
+        path.Add(tilePosition.GetTileCenter(13, 6));
+        path.Add(tilePosition.GetTileCenter(12, 6));
+        path.Add(tilePosition.GetTileCenter(11, 6));
+        path.Add(tilePosition.GetTileCenter(10, 6));
+        path.Add(tilePosition.GetTileCenter(9, 6));
+        path.Add(tilePosition.GetTileCenter(8, 5));
+        path.Add(tilePosition.GetTileCenter(8, 4));
+        path.Add(tilePosition.GetTileCenter(8, 3));
+        path.Add(tilePosition.GetTileCenter(8, 2));
+        path.Add(tilePosition.GetTileCenter(8, 1));
+        path.Add(tilePosition.GetTileCenter(8, 0));
+        path.Add(tilePosition.GetTileCenter(7, 0));
+        path.Add(tilePosition.GetTileCenter(6, 0));
+        path.Add(tilePosition.GetTileCenter(6, 1));
+        path.Add(tilePosition.GetTileCenter(6, 2));
+        path.Add(tilePosition.GetTileCenter(6, 3));
+        path.Add(tilePosition.GetTileCenter(6, 4));
+        path.Add(tilePosition.GetTileCenter(6, 5));
+        path.Add(tilePosition.GetTileCenter(5, 6));
 
-        path.Add(tilePosition.GetTileCenter((float)4, (float)6));
-        path.Add(tilePosition.GetTileCenter((float)3, (float)6));
-        path.Add(tilePosition.GetTileCenter((float)2, (float)6));
+        path.Add(tilePosition.GetTileCenter(4, 6));
+        path.Add(tilePosition.GetTileCenter(3, 6));
+        path.Add(tilePosition.GetTileCenter(2, 6));
 
-        path.Add(tilePosition.GetTileCenter((float)1, (float)6));
-        path.Add(tilePosition.GetTileCenter((float)0, (float)6));
-        path.Add(tilePosition.GetTileCenter((float)0, (float)7));
-        path.Add(tilePosition.GetTileCenter((float)0, (float)8));
-        path.Add(tilePosition.GetTileCenter((float)1, (float)8));
-        path.Add(tilePosition.GetTileCenter((float)2, (float)8));
-        path.Add(tilePosition.GetTileCenter((float)3, (float)8));
+        path.Add(tilePosition.GetTileCenter(1, 6));
+        path.Add(tilePosition.GetTileCenter(0, 6));
+        path.Add(tilePosition.GetTileCenter(0, 7));
+        path.Add(tilePosition.GetTileCenter(0, 8));
+        path.Add(tilePosition.GetTileCenter(1, 8));
+        path.Add(tilePosition.GetTileCenter(2, 8));
+        path.Add(tilePosition.GetTileCenter(3, 8));
 
-        path.Add(tilePosition.GetTileCenter((float)4, (float)8));
-        path.Add(tilePosition.GetTileCenter((float)5, (float)8));
-        path.Add(tilePosition.GetTileCenter((float)6, (float)9));
-        path.Add(tilePosition.GetTileCenter((float)6, (float)10));
-        path.Add(tilePosition.GetTileCenter((float)6, (float)11));
-        path.Add(tilePosition.GetTileCenter((float)6, (float)12));
-        path.Add(tilePosition.GetTileCenter((float)6, (float)13));
-        path.Add(tilePosition.GetTileCenter((float)6, (float)14));
+        path.Add(tilePosition.GetTileCenter(4, 8));
+        path.Add(tilePosition.GetTileCenter(5, 8));
+        path.Add(tilePosition.GetTileCenter(6, 9));
+        path.Add(tilePosition.GetTileCenter(6, 10));
+        path.Add(tilePosition.GetTileCenter(6, 11));
+        path.Add(tilePosition.GetTileCenter(6, 12));
+        path.Add(tilePosition.GetTileCenter(6, 13));
+        path.Add(tilePosition.GetTileCenter(6, 14));
         // Index 50 is yellow's last ring cell. Move sends a yellow piece from here into the home
         // column at 52, not on to 51.
-        path.Add(tilePosition.GetTileCenter((float)7, (float)14));
+        path.Add(tilePosition.GetTileCenter(7, 14));
         // Index 51 is the last ring cell before the wrap. Move turns 51 into -1 so that the next
         // step lands on path[0].
-        path.Add(tilePosition.GetTileCenter((float)8, (float)14));
+        path.Add(tilePosition.GetTileCenter(8, 14));
         // Index 52 starts the yellow home column. It runs up the middle to 57 at tile (7,8), the
         // tile Destroy uses for a finished yellow piece.
-        path.Add(tilePosition.GetTileCenter((float)7, (float)13));
-        path.Add(tilePosition.GetTileCenter((float)7, (float)12));
-        path.Add(tilePosition.GetTileCenter((float)7, (float)11));
-        path.Add(tilePosition.GetTileCenter((float)7, (float)10));
-        path.Add(tilePosition.GetTileCenter((float)7, (float)9));
-        path.Add(tilePosition.GetTileCenter((float)7, (float)8));
+        path.Add(tilePosition.GetTileCenter(7, 13));
+        path.Add(tilePosition.GetTileCenter(7, 12));
+        path.Add(tilePosition.GetTileCenter(7, 11));
+        path.Add(tilePosition.GetTileCenter(7, 10));
+        path.Add(tilePosition.GetTileCenter(7, 9));
+        path.Add(tilePosition.GetTileCenter(7, 8));
         // Index 58 starts the green home column. Move jumps a green piece from 24 straight here,
         // and it ends at 63, tile (7,6).
-        path.Add(tilePosition.GetTileCenter((float)7, (float)1));
-        path.Add(tilePosition.GetTileCenter((float)7, (float)2));
-        path.Add(tilePosition.GetTileCenter((float)7, (float)3));
-        path.Add(tilePosition.GetTileCenter((float)7, (float)4));
-        path.Add(tilePosition.GetTileCenter((float)7, (float)5));
-        path.Add(tilePosition.GetTileCenter((float)7, (float)6));
+        path.Add(tilePosition.GetTileCenter(7, 1));
+        path.Add(tilePosition.GetTileCenter(7, 2));
+        path.Add(tilePosition.GetTileCenter(7, 3));
+        path.Add(tilePosition.GetTileCenter(7, 4));
+        path.Add(tilePosition.GetTileCenter(7, 5));
+        path.Add(tilePosition.GetTileCenter(7, 6));
 
         // origin snapshots the scene-placed starting positions. The athome checks and TowardsHome
         // rely on it, so Pieces must already sit in their yards when Start runs, and it must hold
@@ -1164,7 +1164,7 @@ public class CPULudoManager2Player : MonoBehaviour
                         // back to full size and to the cell centre.
                         Increasesize(location[x], x);
 
-                        Pieces[x].transform.localScale = new Vector3((float)0.96, (float)0.96, (float)0.96);
+                        Pieces[x].transform.localScale = new Vector3(0.96f, 0.96f, 0.96f);
                         // Yellow and green both wrap from 51 to -1. The ++ below then moves them
                         // to 0.
                         if (location[x] == 51)
@@ -2126,7 +2126,7 @@ public class CPULudoManager2Player : MonoBehaviour
                 }
                 else
                 {
-                    Pieces[x].transform.localScale = new Vector3((float)0.5, (float)0.5, (float)0.5);
+                    Pieces[x].transform.localScale = new Vector3(0.5f, 0.5f, 0.5f);
                     if (x == 0)
                     {
                         Pieces[x].transform.SetPositionAndRotation(tilePosition.GetYellow1Position(path[location[x]]), Quaternion.Euler(90, 0, 0));
@@ -2143,7 +2143,7 @@ public class CPULudoManager2Player : MonoBehaviour
                     {
                         Pieces[x].transform.SetPositionAndRotation(tilePosition.GetYellow4Position(path[location[x]]), Quaternion.Euler(90, 0, 0));
                     }
-                    Pieces[i].transform.localScale = new Vector3((float)0.5, (float)0.5, (float)0.5);
+                    Pieces[i].transform.localScale = new Vector3(0.5f, 0.5f, 0.5f);
                     if (i == 0)
                     {
                         Pieces[i].transform.SetPositionAndRotation(tilePosition.GetYellow1Position(path[location[x]]), Quaternion.Euler(90, 0, 0));
@@ -2236,7 +2236,7 @@ public class CPULudoManager2Player : MonoBehaviour
 
 
 
-                    Pieces[index].transform.localScale = new Vector3((float)0.96, (float)0.96, (float)0.96);
+                    Pieces[index].transform.localScale = new Vector3(0.96f, 0.96f, 0.96f);
                     // path[location[x]] is the cell being left, which is the same cell the
                     // remaining piece is on.
                     Pieces[index].transform.SetPositionAndRotation(path[location[x]], Quaternion.Euler(90, 0, 0));
