@@ -216,7 +216,7 @@ public class CPULudoManager2Player : MonoBehaviour
         // exactly 8 objects.
         for (int i = 0; i < 8; i++)
         {
-            origin.Add(new Vector3(Pieces[i].transform.position.x, Pieces[i].transform.position.y, Pieces[i].transform.position.z));
+            origin.Add(Pieces[i].transform.position);
         }
 
 
@@ -1693,9 +1693,8 @@ public class CPULudoManager2Player : MonoBehaviour
         if (!CPUShuffleDice2Player.goisused && !CPUShuffleDice2Player.go2isused)
         {
 
-            int x = 0;
             // Range(int, int) excludes the upper bound, so this yields 0 or 1.
-            x = UnityEngine.Random.Range(0, 2);
+            int x = UnityEngine.Random.Range(0, 2);
             if (x == 0)
             {
                 CPUShuffleDice2Player.ClickD2();

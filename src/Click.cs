@@ -120,17 +120,17 @@ public class Click : MonoBehaviour
     /// </summary>
     public void Play2Player()
     {
-        if (GameObject.FindGameObjectWithTag("TextView1").GetComponent<InputField>().text.ToString() == string.Empty)
+        if (GameObject.FindGameObjectWithTag("TextView1").GetComponent<InputField>().text == string.Empty)
         {
             GameObject.FindGameObjectWithTag("TextView1").GetComponent<InputField>().text = "Player 1";
         }
-        if (GameObject.FindGameObjectWithTag("TextView2").GetComponent<InputField>().text.ToString() == string.Empty)
+        if (GameObject.FindGameObjectWithTag("TextView2").GetComponent<InputField>().text == string.Empty)
         {
             GameObject.FindGameObjectWithTag("TextView2").GetComponent<InputField>().text = "Player 2";
         }
 
-        PlayerName.p1 = GameObject.FindGameObjectWithTag("TextView1").GetComponent<InputField>().text.ToString();
-        PlayerName.p2 = GameObject.FindGameObjectWithTag("TextView2").GetComponent<InputField>().text.ToString();
+        PlayerName.p1 = GameObject.FindGameObjectWithTag("TextView1").GetComponent<InputField>().text;
+        PlayerName.p2 = GameObject.FindGameObjectWithTag("TextView2").GetComponent<InputField>().text;
 
         Advertisement.Initialize(AdsManager.GoogleId);
         if (Advertisement.IsReady())
@@ -145,24 +145,24 @@ public class Click : MonoBehaviour
     }
     public void Play3Player()
     {
-        if (GameObject.FindGameObjectWithTag("TextView1").GetComponent<InputField>().text.ToString() == string.Empty)
+        if (GameObject.FindGameObjectWithTag("TextView1").GetComponent<InputField>().text == string.Empty)
         {
             GameObject.FindGameObjectWithTag("TextView1").GetComponent<InputField>().text = "Player 1";
         }
-        if (GameObject.FindGameObjectWithTag("TextView3").GetComponent<InputField>().text.ToString() == string.Empty)
+        if (GameObject.FindGameObjectWithTag("TextView3").GetComponent<InputField>().text == string.Empty)
         {
             GameObject.FindGameObjectWithTag("TextView3").GetComponent<InputField>().text = "Player 3";
         }
-        if (GameObject.FindGameObjectWithTag("TextView2").GetComponent<InputField>().text.ToString() == string.Empty)
+        if (GameObject.FindGameObjectWithTag("TextView2").GetComponent<InputField>().text == string.Empty)
         {
             GameObject.FindGameObjectWithTag("TextView2").GetComponent<InputField>().text = "Player 2";
         }
 
-        PlayerName.p1 = GameObject.FindGameObjectWithTag("TextView1").GetComponent<InputField>().text.ToString();
+        PlayerName.p1 = GameObject.FindGameObjectWithTag("TextView1").GetComponent<InputField>().text;
         // TextView3 feeds p2 and TextView2 feeds p3. Keep this pairing if the fields are
         // reordered.
-        PlayerName.p2 = GameObject.FindGameObjectWithTag("TextView3").GetComponent<InputField>().text.ToString();
-        PlayerName.p3 = GameObject.FindGameObjectWithTag("TextView2").GetComponent<InputField>().text.ToString();
+        PlayerName.p2 = GameObject.FindGameObjectWithTag("TextView3").GetComponent<InputField>().text;
+        PlayerName.p3 = GameObject.FindGameObjectWithTag("TextView2").GetComponent<InputField>().text;
 
         Advertisement.Initialize(AdsManager.GoogleId);
         if (Advertisement.IsReady())
@@ -177,27 +177,27 @@ public class Click : MonoBehaviour
     }
     public void Play4Player()
     {
-        if (GameObject.FindGameObjectWithTag("TextView1").GetComponent<InputField>().text.ToString() == string.Empty)
+        if (GameObject.FindGameObjectWithTag("TextView1").GetComponent<InputField>().text == string.Empty)
         {
             GameObject.FindGameObjectWithTag("TextView1").GetComponent<InputField>().text = "Player 1";
         }
-        if (GameObject.FindGameObjectWithTag("TextView3").GetComponent<InputField>().text.ToString() == string.Empty)
+        if (GameObject.FindGameObjectWithTag("TextView3").GetComponent<InputField>().text == string.Empty)
         {
             GameObject.FindGameObjectWithTag("TextView3").GetComponent<InputField>().text = "Player 3";
         }
-        if (GameObject.FindGameObjectWithTag("TextView2").GetComponent<InputField>().text.ToString() == string.Empty)
+        if (GameObject.FindGameObjectWithTag("TextView2").GetComponent<InputField>().text == string.Empty)
         {
             GameObject.FindGameObjectWithTag("TextView2").GetComponent<InputField>().text = "Player 2";
         }
-        if (GameObject.FindGameObjectWithTag("TextView4").GetComponent<InputField>().text.ToString() == string.Empty)
+        if (GameObject.FindGameObjectWithTag("TextView4").GetComponent<InputField>().text == string.Empty)
         {
             GameObject.FindGameObjectWithTag("TextView4").GetComponent<InputField>().text = "Player 4";
         }
 
-        PlayerName.p1 = GameObject.FindGameObjectWithTag("TextView1").GetComponent<InputField>().text.ToString();
-        PlayerName.p2 = GameObject.FindGameObjectWithTag("TextView3").GetComponent<InputField>().text.ToString();
-        PlayerName.p3 = GameObject.FindGameObjectWithTag("TextView2").GetComponent<InputField>().text.ToString();
-        PlayerName.p4 = GameObject.FindGameObjectWithTag("TextView4").GetComponent<InputField>().text.ToString();
+        PlayerName.p1 = GameObject.FindGameObjectWithTag("TextView1").GetComponent<InputField>().text;
+        PlayerName.p2 = GameObject.FindGameObjectWithTag("TextView3").GetComponent<InputField>().text;
+        PlayerName.p3 = GameObject.FindGameObjectWithTag("TextView2").GetComponent<InputField>().text;
+        PlayerName.p4 = GameObject.FindGameObjectWithTag("TextView4").GetComponent<InputField>().text;
 
         Advertisement.Initialize(AdsManager.GoogleId);
         if (Advertisement.IsReady())

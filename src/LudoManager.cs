@@ -201,7 +201,7 @@ public class LudoManager : MonoBehaviour
         // 16 objects: 0-3 yellow, 4-7 green, 8-11 red, 12-15 blue.
         for (int x = 0; x < 16; x++)
         {
-            origin.Add(new Vector3(Pieces[x].transform.position.x, Pieces[x].transform.position.y, Pieces[x].transform.position.z));
+            origin.Add(Pieces[x].transform.position);
         }
 
         //Yellow
@@ -1408,10 +1408,9 @@ public class LudoManager : MonoBehaviour
         {
             ActiveBlue();
         }
-        int tempmainval = -1;
-        ShuffleDice.mainvalue = tempmainval;
-        ShuffleDice.value2 = tempmainval;
-        ShuffleDice.value = tempmainval;
+        ShuffleDice.mainvalue = -1;
+        ShuffleDice.value2 = -1;
+        ShuffleDice.value = -1;
         Destroy(ShuffleDice.go);
         Destroy(ShuffleDice.go2);
         GameObject dise = ShuffleDice.dise;
@@ -1445,12 +1444,11 @@ public class LudoManager : MonoBehaviour
         dise.GetComponent<Renderer>().enabled = true;
         dise.GetComponent<BoxCollider>().enabled = true;
         // Clears the shuffle and used-die flags so the next roll starts fresh.
-        bool tempval = false;
-        ShuffleDice.diceshuffled = tempval;
-        ShuffleDice.go2isused = tempval;
-        ShuffleDice.goisused = tempval;
-        ShuffleDice.d2 = tempval;
-        ShuffleDice.d1 = tempval;
+        ShuffleDice.diceshuffled = false;
+        ShuffleDice.go2isused = false;
+        ShuffleDice.goisused = false;
+        ShuffleDice.d2 = false;
+        ShuffleDice.d1 = false;
     }
 
     /// <summary>

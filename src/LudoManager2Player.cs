@@ -151,7 +151,7 @@ public class LudoManager2Player : MonoBehaviour
         for (int i = 0; i < 8; i++)
         {
             //Initiate home Locations
-            origin.Add(new Vector3(Pieces[i].transform.position.x, Pieces[i].transform.position.y, Pieces[i].transform.position.z));
+            origin.Add(Pieces[i].transform.position);
         }
         //Initiate Sprites
         PiecesSprite.Add(Pieces[0].GetComponent<SpriteRenderer>().sprite);
@@ -775,10 +775,9 @@ public class LudoManager2Player : MonoBehaviour
             ActiveGreen();
         }
         //Asigning mainvales to -1
-        int x = -1;
-        ShuffleDice2Player.mainvalue = x;
-        ShuffleDice2Player.value2 = x;
-        ShuffleDice2Player.value = x;
+        ShuffleDice2Player.mainvalue = -1;
+        ShuffleDice2Player.value2 = -1;
+        ShuffleDice2Player.value = -1;
         //Destroying Extra dies
         Destroy(ShuffleDice2Player.go);
         Destroy(ShuffleDice2Player.go2);
@@ -805,12 +804,11 @@ public class LudoManager2Player : MonoBehaviour
         dice.GetComponent<Renderer>().enabled = true;
         dice.GetComponent<BoxCollider>().enabled = true;
         // All die-usage flags go back to false so the next roll starts with both dice unused.
-        bool z = false;
-        ShuffleDice2Player.diceshuffled = z;
-        ShuffleDice2Player.go2isused = z;
-        ShuffleDice2Player.goisused = z;
-        ShuffleDice2Player.d2 = z;
-        ShuffleDice2Player.d1 = z;
+        ShuffleDice2Player.diceshuffled = false;
+        ShuffleDice2Player.go2isused = false;
+        ShuffleDice2Player.goisused = false;
+        ShuffleDice2Player.d2 = false;
+        ShuffleDice2Player.d1 = false;
     }
     /// <summary>
     /// Lerps a transform to position over timeToMove seconds. Vector3.Lerp clamps t to 1, so the
@@ -846,7 +844,7 @@ public class LudoManager2Player : MonoBehaviour
         ShuffleDice2Player.go.GetComponent<BoxCollider>().enabled = false;
         ShuffleDice2Player.go2.GetComponent<BoxCollider>().enabled = false;
         bool skipMove = false;
-        if ((ShuffleDice2Player.mainvalue) != -1)
+        if (ShuffleDice2Player.mainvalue != -1)
         {
             // Yellow in its home column (52 and up) whose value overshoots the destination can't
             // move. If another yellow piece could still move, the call is dropped so the player

@@ -138,7 +138,7 @@ public class LudoManager3Player : MonoBehaviour
         {
            // The start positions are recorded here. The at-home tests and TowardsHome compare
            // against them.
-           origin.Add(new Vector3(Pieces[x].transform.position.x, Pieces[x].transform.position.y, Pieces[x].transform.position.z));
+           origin.Add(Pieces[x].transform.position);
 
         }
         // Starting location values are yellow -1, green 25 and red 12, each one step before that
@@ -1084,15 +1084,14 @@ public class LudoManager3Player : MonoBehaviour
         {
             ActiveRed();
         }
-        int isnull = -1;
-        ShuffleDice3Player.mainvalue = isnull;
-        ShuffleDice3Player.value2 = isnull;
-        ShuffleDice3Player.value = isnull;
+        ShuffleDice3Player.mainvalue = -1;
+        ShuffleDice3Player.value2 = -1;
+        ShuffleDice3Player.value = -1;
         Destroy(ShuffleDice3Player.go);
         Destroy(ShuffleDice3Player.go2);
         GameObject originaldise = ShuffleDice3Player.dise;
         // A prevalue of 10 keeps the turn with the same side, so Changeturn is skipped.
-        if (ShuffleDice3Player.prevalue.Equals(10))
+        if (ShuffleDice3Player.prevalue == 10)
         {
         }
         else
@@ -1115,12 +1114,11 @@ public class LudoManager3Player : MonoBehaviour
         originaldise.GetComponent<Renderer>().enabled = true;
         originaldise.GetComponent<BoxCollider>().enabled = true;
         // All die-usage flags are cleared, so the next roll starts with neither die spent.
-        bool Isfalse = false;
-        ShuffleDice3Player.diceshuffled = Isfalse;
-        ShuffleDice3Player.go2isused = Isfalse;
-        ShuffleDice3Player.goisused = Isfalse;
-        ShuffleDice3Player.d2 = Isfalse;
-        ShuffleDice3Player.d1 = Isfalse;
+        ShuffleDice3Player.diceshuffled = false;
+        ShuffleDice3Player.go2isused = false;
+        ShuffleDice3Player.goisused = false;
+        ShuffleDice3Player.d2 = false;
+        ShuffleDice3Player.d1 = false;
 
 
     }

@@ -96,7 +96,7 @@ public class ShuffleDice2Player : MonoBehaviour {
 
     static void ShakeDicePlay() {
         if (Audio.sound) {
-            (GameObject.Find("ShakeDice").GetComponent<AudioSource>()).Play();
+            GameObject.Find("ShakeDice").GetComponent<AudioSource>().Play();
         }
     }
 

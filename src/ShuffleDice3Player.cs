@@ -28,18 +28,16 @@ public class ShuffleDice3Player : MonoBehaviour
     /// </summary>
     void OnDestroy()
     {
-        int temp = -1;
-        mainvalue = temp;
-        value2 = temp;
-        value = temp;
+        mainvalue = -1;
+        value2 = -1;
+        value = -1;
         rightleft = true;
         dise = GameObject.FindGameObjectWithTag("Dice");
-        bool temp2 = false;
-        diceshuffled = temp2;
-        go2isused = temp2;
-        goisused = temp2;
-        d2 = temp2;
-        d1 = temp2;
+        diceshuffled = false;
+        go2isused = false;
+        goisused = false;
+        d2 = false;
+        d1 = false;
     }
     /// <summary>
     /// Spawns and removes the start effect three times, 0.3 seconds apart, keeping the dice
@@ -74,12 +72,11 @@ public class ShuffleDice3Player : MonoBehaviour
     {
         ld = GetComponent<LudoManager3Player>();
         dise = GameObject.FindGameObjectWithTag("Dice");
-        bool temp = false;
-        diceshuffled = temp;
-        go2isused = temp;
-        goisused = temp;
-        d2 = temp;
-        d1 = temp;
+        diceshuffled = false;
+        go2isused = false;
+        goisused = false;
+        d2 = false;
+        d1 = false;
         StartCoroutine(GameStart());
     }
     private static void ShakeDicePlay()
