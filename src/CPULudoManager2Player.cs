@@ -1334,21 +1334,21 @@ public class CPULudoManager2Player : MonoBehaviour
         {
             return true;
         }
-        int temp = 0;
-        // The ring leg counts the 50→52 jump as one step, hence 56. For example, from 50, temp =
-        // 6: 52, 53, 54, 55, 56, 57. In the home column the count is 57 - loc; for example, 55
-        // leaves 2.
+        int remaining = 0;
+        // The ring leg counts the 50→52 jump as one step, hence 56. For example, from 50,
+        // remaining = 6: 52, 53, 54, 55, 56, 57. In the home column the count is 57 - loc; for
+        // example, 55 leaves 2.
         if (loc >= 0 && loc <= 50)
         {
-            temp = 56 - loc;
+            remaining = 56 - loc;
         }
         else
         {
-            temp = 57 - loc;
+            remaining = 57 - loc;
         }
-        // A die fits when its value is below temp, because Move walks value + 1 cells. For
-        // example, temp 6 allows up to a 5, which is 6 steps.
-        if ((CPUShuffleDice2Player.mainvalue < temp && (CPUShuffleDice2Player.mainvalue != -1)) || (CPUShuffleDice2Player.value < temp && (CPUShuffleDice2Player.value != -1)) || (CPUShuffleDice2Player.value2 < temp && (CPUShuffleDice2Player.value2 != -1)))
+        // A die fits when its value is below remaining, because Move walks value + 1 cells. For
+        // example, remaining 6 allows up to a 5, which is 6 steps.
+        if ((CPUShuffleDice2Player.mainvalue < remaining && (CPUShuffleDice2Player.mainvalue != -1)) || (CPUShuffleDice2Player.value < remaining && (CPUShuffleDice2Player.value != -1)) || (CPUShuffleDice2Player.value2 < remaining && (CPUShuffleDice2Player.value2 != -1)))
         {
             return false;
         }
@@ -1365,16 +1365,16 @@ public class CPULudoManager2Player : MonoBehaviour
             return true;
 
         }
-        int temp = 0;
+        int remaining = 0;
         if (loc >= 0 && loc <= 50)
         {
-            temp = 56 - loc;
+            remaining = 56 - loc;
         }
         else
         {
-            temp = 57 - loc;
+            remaining = 57 - loc;
         }
-        if ((CPUShuffleDice2Player.mainvalue < temp && (CPUShuffleDice2Player.mainvalue != -1)))
+        if ((CPUShuffleDice2Player.mainvalue < remaining && (CPUShuffleDice2Player.mainvalue != -1)))
         {
             return false;
         }
@@ -1392,24 +1392,24 @@ public class CPULudoManager2Player : MonoBehaviour
         {
             return true;
         }
-        int temp = 0;
+        int remaining = 0;
         if (loc >= 58)
         {
-            temp = 63 - loc;
+            remaining = 63 - loc;
         }
         else if (loc > -1 && loc < 25)
         {
             // From 0-24, green has 24 - loc cells to reach 24, then 6 more into 58-63, giving 30 -
             // loc. For example, 24 gives 6.
-            temp = 63 - loc - 33;
+            remaining = 63 - loc - 33;
         }
         else if (loc > 25 && loc < 52)
         {
             // From 26-51, green still has to wrap. For example, 51 gives 31: 1 to reach 0, 24 to
             // reach 24, and 6 home.
-            temp = 63 - loc + 19;
+            remaining = 63 - loc + 19;
         }
-        if ((CPUShuffleDice2Player.mainvalue < temp && (CPUShuffleDice2Player.mainvalue != -1)) || (CPUShuffleDice2Player.value < temp && (CPUShuffleDice2Player.value != -1)) || (CPUShuffleDice2Player.value2 < temp && (CPUShuffleDice2Player.value2 != -1)))
+        if ((CPUShuffleDice2Player.mainvalue < remaining && (CPUShuffleDice2Player.mainvalue != -1)) || (CPUShuffleDice2Player.value < remaining && (CPUShuffleDice2Player.value != -1)) || (CPUShuffleDice2Player.value2 < remaining && (CPUShuffleDice2Player.value2 != -1)))
         {
             return false;
         }
@@ -1424,20 +1424,20 @@ public class CPULudoManager2Player : MonoBehaviour
         {
             return true;
         }
-        int temp = 0;
+        int remaining = 0;
         if (loc >= 58)
         {
-            temp = 63 - loc;
+            remaining = 63 - loc;
         }
         else if (loc > -1 && loc < 25)
         {
-            temp = 63 - loc - 33;
+            remaining = 63 - loc - 33;
         }
         else if (loc > 25 && loc < 52)
         {
-            temp = 63 - loc + 19;
+            remaining = 63 - loc + 19;
         }
-        if ((CPUShuffleDice2Player.mainvalue < temp && (CPUShuffleDice2Player.mainvalue != -1)))
+        if ((CPUShuffleDice2Player.mainvalue < remaining && (CPUShuffleDice2Player.mainvalue != -1)))
         {
             return false;
         }

@@ -1755,20 +1755,20 @@ public class LudoManager : MonoBehaviour
         {
             return true;
         }
-        int tempmain = 0;
+        int remaining = 0;
 
         if (loc >= 0 && loc <= 50)
         {
-            tempmain = 56 - loc;
+            remaining = 56 - loc;
 
         }
         else
         {
-            tempmain = 57 - loc;
+            remaining = 57 - loc;
         }
-        Debug.Log("YellowRemaining Location [" + loc + "]  :  " + tempmain);
+        Debug.Log("YellowRemaining Location [" + loc + "]  :  " + remaining);
 
-        if ((ShuffleDice.mainvalue < tempmain && ShuffleDice.mainvalue != -1) || (ShuffleDice.value < tempmain && ShuffleDice.value != -1) || ( ShuffleDice.value2 < tempmain  && ShuffleDice.value2 != -1))
+        if ((ShuffleDice.mainvalue < remaining && ShuffleDice.mainvalue != -1) || (ShuffleDice.value < remaining && ShuffleDice.value != -1) || ( ShuffleDice.value2 < remaining  && ShuffleDice.value2 != -1))
         {
             return false;
         }
@@ -1786,20 +1786,20 @@ public class LudoManager : MonoBehaviour
         {
             return true;
         }
-        int tempmain = 0;
+        int remaining = 0;
 
         if (loc >= 0 && loc <= 50)
         {
-            tempmain = 56 - loc;
+            remaining = 56 - loc;
 
         }
         else
         {
-            tempmain = 57 - loc;
+            remaining = 57 - loc;
         }
-        Debug.Log("YellowRemaining Location [" + loc + "]  :  " + tempmain);
+        Debug.Log("YellowRemaining Location [" + loc + "]  :  " + remaining);
 
-        if (ShuffleDice.mainvalue < tempmain && ShuffleDice.mainvalue != -1)
+        if (ShuffleDice.mainvalue < remaining && ShuffleDice.mainvalue != -1)
         {
             return false;
         }
@@ -1820,25 +1820,25 @@ public class LudoManager : MonoBehaviour
         {
             return true;
         }
-        int tempmain = 0;
+        int remaining = 0;
 
         if (loc >= 58)
         {
-            tempmain = 63 - loc;
+            remaining = 63 - loc;
 
         }
         else if (loc > -1 && loc < 25)
         {
-            tempmain = 63 - loc - 33;
+            remaining = 63 - loc - 33;
         }
         else if (loc > 25 && loc < 52)
         {
-            tempmain = 63 - loc + 19;
+            remaining = 63 - loc + 19;
         }
 
-        Debug.Log("GreenRemaining Location [" + loc + "]  :  " + tempmain);
+        Debug.Log("GreenRemaining Location [" + loc + "]  :  " + remaining);
 
-        if ((ShuffleDice.mainvalue < tempmain && ShuffleDice.mainvalue != -1) || (ShuffleDice.value < tempmain && ShuffleDice.value != -1) || (ShuffleDice.value2 < tempmain && ShuffleDice.value2 != -1))
+        if ((ShuffleDice.mainvalue < remaining && ShuffleDice.mainvalue != -1) || (ShuffleDice.value < remaining && ShuffleDice.value != -1) || (ShuffleDice.value2 < remaining && ShuffleDice.value2 != -1))
         {
             return false;
         }
@@ -1853,25 +1853,25 @@ public class LudoManager : MonoBehaviour
         {
             return true;
         }
-        int tempmain = 0;
+        int remaining = 0;
 
         if (loc >= 58)
         {
-            tempmain = 63 - loc;
+            remaining = 63 - loc;
 
         }
         else if (loc > -1 && loc < 25)
         {
-            tempmain = 63 - loc - 33;
+            remaining = 63 - loc - 33;
         }
         else if (loc > 25 && loc < 52)
         {
-            tempmain = 63 - loc + 19;
+            remaining = 63 - loc + 19;
         }
 
-        Debug.Log("GreenRemaining Location [" + loc + "]  :  " + tempmain);
+        Debug.Log("GreenRemaining Location [" + loc + "]  :  " + remaining);
 
-        if (ShuffleDice.mainvalue < tempmain && ShuffleDice.mainvalue != -1)
+        if (ShuffleDice.mainvalue < remaining && ShuffleDice.mainvalue != -1)
         {
             return false;
         }
@@ -1891,24 +1891,24 @@ public class LudoManager : MonoBehaviour
         {
             return true;
         }
-        int tempmain = 0;
+        int remaining = 0;
 
         if (loc >= 64)
         {
-            tempmain = 69 - loc;
+            remaining = 69 - loc;
 
         }
         else if (loc > -1 && loc < 12)
         {
-            tempmain = 69 - loc - 52;
+            remaining = 69 - loc - 52;
         }
         else if (loc > 12 && loc < 52)
         {
-            tempmain = 69 - loc;
+            remaining = 69 - loc;
         }
-        Debug.Log("RedRemaining Location [" + loc + "]  :  " + tempmain);
+        Debug.Log("RedRemaining Location [" + loc + "]  :  " + remaining);
 
-        if ((ShuffleDice.mainvalue < tempmain && ShuffleDice.mainvalue != -1) || (ShuffleDice.value < tempmain && ShuffleDice.value != -1) || (ShuffleDice.value2 < tempmain && ShuffleDice.value2 != -1))
+        if ((ShuffleDice.mainvalue < remaining && ShuffleDice.mainvalue != -1) || (ShuffleDice.value < remaining && ShuffleDice.value != -1) || (ShuffleDice.value2 < remaining && ShuffleDice.value2 != -1))
         {
             return false;
         }
@@ -1923,24 +1923,24 @@ public class LudoManager : MonoBehaviour
         {
             return true;
         }
-        int tempmain = 0;
+        int remaining = 0;
 
         if (loc >= 64)
         {
-            tempmain = 69 - loc;
+            remaining = 69 - loc;
 
         }
         else if (loc > -1 && loc < 12)
         {
-            tempmain = 69 - loc - 52;
+            remaining = 69 - loc - 52;
         }
         else if (loc > 12 && loc < 52)
         {
-            tempmain = 69 - loc;
+            remaining = 69 - loc;
         }
-        Debug.Log("RedRemaining Location [" + loc + "]  :  " + tempmain);
+        Debug.Log("RedRemaining Location [" + loc + "]  :  " + remaining);
 
-        if (ShuffleDice.mainvalue < tempmain && ShuffleDice.mainvalue != -1)
+        if (ShuffleDice.mainvalue < remaining && ShuffleDice.mainvalue != -1)
         {
             return false;
         }
@@ -1956,7 +1956,7 @@ public class LudoManager : MonoBehaviour
     /// </summary>
     bool ValidMoveBlue(int loc, int x)
     {
-        int tempmain = 0;
+        int remaining = 0;
 
         if (loc == 38)
         {
@@ -1964,20 +1964,20 @@ public class LudoManager : MonoBehaviour
         }
         if (loc >= 70)
         {
-            tempmain = 75 - loc;
+            remaining = 75 - loc;
 
         }
         else if (loc > -1 && loc < 38)
         {
-            tempmain = 75 - loc - 32;
+            remaining = 75 - loc - 32;
         }
         else if (loc > 38 && loc < 52)
         {
-            tempmain = 75 - loc + 20;
+            remaining = 75 - loc + 20;
         }
-        Debug.Log("BlueRemaining Location [" + loc + "]  :  " + tempmain);
+        Debug.Log("BlueRemaining Location [" + loc + "]  :  " + remaining);
 
-        if ((ShuffleDice.mainvalue < tempmain && ShuffleDice.mainvalue != -1) || (ShuffleDice.value < tempmain && ShuffleDice.value != -1) || (ShuffleDice.value2 < tempmain && ShuffleDice.value2 != -1))
+        if ((ShuffleDice.mainvalue < remaining && ShuffleDice.mainvalue != -1) || (ShuffleDice.value < remaining && ShuffleDice.value != -1) || (ShuffleDice.value2 < remaining && ShuffleDice.value2 != -1))
         {
             return false;
         }
@@ -1988,7 +1988,7 @@ public class LudoManager : MonoBehaviour
 
     bool ManualValidMoveBlue(int loc, int x)
     {
-        int tempmain = 0;
+        int remaining = 0;
 
         if (loc == 38)
         {
@@ -1996,20 +1996,20 @@ public class LudoManager : MonoBehaviour
         }
         if (loc >= 70)
         {
-            tempmain = 75 - loc;
+            remaining = 75 - loc;
 
         }
         else if (loc > -1 && loc < 38)
         {
-            tempmain = 75 - loc - 32;
+            remaining = 75 - loc - 32;
         }
         else if (loc > 38 && loc < 52)
         {
-            tempmain = 75 - loc + 20;
+            remaining = 75 - loc + 20;
         }
-        Debug.Log("BlueRemaining Location [" + loc + "]  :  " + tempmain);
+        Debug.Log("BlueRemaining Location [" + loc + "]  :  " + remaining);
 
-        if (ShuffleDice.mainvalue < tempmain && ShuffleDice.mainvalue != -1)
+        if (ShuffleDice.mainvalue < remaining && ShuffleDice.mainvalue != -1)
         {
             return false;
         }

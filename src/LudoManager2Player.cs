@@ -1034,29 +1034,28 @@ public class LudoManager2Player : MonoBehaviour
     /// </summary>
     private bool ValidMoveYellow(int loc, int x)
     {
-        //Vaild move must nullify all unvaild Anomaly
         if (loc == -1)
         {
             return true;
         }
         else
         {
-            int Anomaly = 0;
+            int remaining = 0;
             // Distance left for yellow. From 0 to 50 it is 56 - loc, because the hop from 50 to 52
             // is one step: loc 0 gives 50 + 1 + 5 = 56. In the column it is 57 - loc, so loc 54
             // gives 3.
             if (loc >= 0 && loc <= 50)
             {
-                Anomaly = 56 - loc;
+                remaining = 56 - loc;
             }
             else
             {
-                Anomaly = 57 - loc;
+                remaining = 57 - loc;
             }
-            Debug.Log("YellowRemaining Location [" + loc + "]  :  " + Anomaly);
+            Debug.Log("YellowRemaining Location [" + loc + "]  :  " + remaining);
             // Strict "<" pairs with walking value + 1 tiles. For example, 4 left and a value of 3
             // walks exactly 4.
-            if (((ShuffleDice2Player.mainvalue < Anomaly && ShuffleDice2Player.mainvalue != -1) || (ShuffleDice2Player.value < Anomaly && ShuffleDice2Player.value != -1) || (ShuffleDice2Player.value2 < Anomaly && ShuffleDice2Player.value2 != -1)))
+            if (((ShuffleDice2Player.mainvalue < remaining && ShuffleDice2Player.mainvalue != -1) || (ShuffleDice2Player.value < remaining && ShuffleDice2Player.value != -1) || (ShuffleDice2Player.value2 < remaining && ShuffleDice2Player.value2 != -1)))
             {
                 return false;
             }
@@ -1068,24 +1067,23 @@ public class LudoManager2Player : MonoBehaviour
     /// </summary>
     private bool ManualValidMoveYellow(int loc, int x)
     {
-        //Vaild move must nullify all unvaild Anomaly
         if (loc == -1)
         {
             return true;
         }
         else
         {
-            int Anomaly = 0;
+            int remaining = 0;
             if (loc >= 0 && loc <= 50)
             {
-                Anomaly = 56 - loc;
+                remaining = 56 - loc;
             }
             else
             {
-                Anomaly = 57 - loc;
+                remaining = 57 - loc;
             }
-            Debug.Log("YellowRemaining Location [" + loc + "]  :  " + Anomaly);
-            if (ShuffleDice2Player.mainvalue < Anomaly && ShuffleDice2Player.mainvalue != -1)
+            Debug.Log("YellowRemaining Location [" + loc + "]  :  " + remaining);
+            if (ShuffleDice2Player.mainvalue < remaining && ShuffleDice2Player.mainvalue != -1)
             {
                 return false;
             }
@@ -1097,33 +1095,32 @@ public class LudoManager2Player : MonoBehaviour
     /// </summary>
     private bool ValidMoveGreen(int loc, int x)
     {
-        //Vaild move must nullify all unvaild Anomaly
         if (loc == 25)
         {
             return true;
         }
         else
         {
-            int Anomaly = 0;
+            int remaining = 0;
             // Distance left for green. In the column it is 63 - loc. From 0 to 24 it is 30 - loc,
             // so loc 0 gives 24 + 1 + 5 = 30. From 26 to 51 it is 82 - loc, so loc 26 gives 25 + 1
             // + 30 = 56.
             if (loc >= 58)
             {
-                Anomaly = 63 - loc;
+                remaining = 63 - loc;
             }
             else
             if (loc > -1 && loc < 25)
             {
-                Anomaly = (63 - loc) - 33;
+                remaining = (63 - loc) - 33;
             }
             else
             if (loc > 25 && loc < 52)
             {
-                Anomaly = (63 - loc) + 19;
+                remaining = (63 - loc) + 19;
             }
-            Debug.Log("GreenRemaining Location [" + loc + "]  :  " + Anomaly);
-            if ((ShuffleDice2Player.mainvalue < Anomaly && ShuffleDice2Player.mainvalue != -1) || (ShuffleDice2Player.value < Anomaly && ShuffleDice2Player.value != -1) || (ShuffleDice2Player.value2 < Anomaly && ShuffleDice2Player.value2 != -1))
+            Debug.Log("GreenRemaining Location [" + loc + "]  :  " + remaining);
+            if ((ShuffleDice2Player.mainvalue < remaining && ShuffleDice2Player.mainvalue != -1) || (ShuffleDice2Player.value < remaining && ShuffleDice2Player.value != -1) || (ShuffleDice2Player.value2 < remaining && ShuffleDice2Player.value2 != -1))
             {
                 return false;
             }
@@ -1132,30 +1129,29 @@ public class LudoManager2Player : MonoBehaviour
     }
     private bool ManualValidMoveGreen(int loc, int x)
     {
-        //Vaild move must nullify all unvaild Anomaly
         if (loc == 25)
         {
             return true;
         }
         else
         {
-            int Anomaly = 0;
+            int remaining = 0;
             if (loc >= 58)
             {
-                Anomaly = 63 - loc;
+                remaining = 63 - loc;
             }
             else
             if (loc > -1 && loc < 25)
             {
-                Anomaly = (63 - loc) - 33;
+                remaining = (63 - loc) - 33;
             }
             else
             if (loc > 25 && loc < 52)
             {
-                Anomaly = (63 - loc) + 19;
+                remaining = (63 - loc) + 19;
             }
-            Debug.Log("GreenRemaining Location [" + loc + "]  :  " + Anomaly);
-            if ((ShuffleDice2Player.mainvalue < Anomaly && ShuffleDice2Player.mainvalue != -1))
+            Debug.Log("GreenRemaining Location [" + loc + "]  :  " + remaining);
+            if ((ShuffleDice2Player.mainvalue < remaining && ShuffleDice2Player.mainvalue != -1))
             {
                 return false;
             }

@@ -1351,21 +1351,21 @@ public class LudoManager3Player : MonoBehaviour
         {
             return true;
         }
-        int Remaining = 0;
+        int remaining = 0;
         // On the main track, yellow at 0 has 56 cells left to reach 57. In the column the count is
         // 57 - loc, so a piece at 52 has 5 left.
         if (loc >= 0 && loc <= 50)
         {
-            Remaining = 56 - loc;
+            remaining = 56 - loc;
         }
         else
         {
-            Remaining = 57 - loc;
+            remaining = 57 - loc;
         }
-        Debug.Log("YellowRemaining Location [" + loc + "]  :  " + Remaining);
-        if (ShuffleDice3Player.mainvalue < Remaining && ShuffleDice3Player.mainvalue != -1 ||
-            ShuffleDice3Player.value < Remaining && ShuffleDice3Player.value != -1 ||
-            ShuffleDice3Player.value2 < Remaining && ShuffleDice3Player.value2 != -1)
+        Debug.Log("YellowRemaining Location [" + loc + "]  :  " + remaining);
+        if (ShuffleDice3Player.mainvalue < remaining && ShuffleDice3Player.mainvalue != -1 ||
+            ShuffleDice3Player.value < remaining && ShuffleDice3Player.value != -1 ||
+            ShuffleDice3Player.value2 < remaining && ShuffleDice3Player.value2 != -1)
         {
             return false;
         }
@@ -1387,18 +1387,18 @@ public class LudoManager3Player : MonoBehaviour
         {
             return true;
         }
-        int Remaining = 0;
+        int remaining = 0;
         if (loc >= 0 && loc <= 50)
         {
-            Remaining = 56 - loc;
+            remaining = 56 - loc;
         }
         else
         {
 
-            Remaining = 57 - loc;
+            remaining = 57 - loc;
         }
-        Debug.Log("YellowRemaining Location [" + loc + "]  :  " + Remaining);
-        if (ShuffleDice3Player.mainvalue < Remaining && ShuffleDice3Player.mainvalue != -1)
+        Debug.Log("YellowRemaining Location [" + loc + "]  :  " + remaining);
+        if (ShuffleDice3Player.mainvalue < remaining && ShuffleDice3Player.mainvalue != -1)
         {
             return false;
         }
@@ -1416,29 +1416,29 @@ public class LudoManager3Player : MonoBehaviour
         {
             return true;
         }
-        int Remaining = 0;
+        int remaining = 0;
 
         if (loc >= 58)
         {
-            Remaining = 63 - loc;
+            remaining = 63 - loc;
 
         }
         else if (loc > -1 && loc < 25)
         {
             // For positions 0 to 24 the distance is 30 - loc. At 24 it is 6: one step to 58, then
             // five more to 63.
-            Remaining = 63 - loc - 33;
+            remaining = 63 - loc - 33;
         }
         else if (loc > 25 && loc < 52)
         {
             // For positions 26 to 51 the distance is 82 - loc, so a piece at 26 has 56 left.
             // Position 25 itself returns early.
-            Remaining = 63 - loc + 19;
+            remaining = 63 - loc + 19;
         }
-        Debug.Log("GreenRemaining Location [" + loc + "]  :  " + Remaining);
-        if (ShuffleDice3Player.mainvalue < Remaining && ShuffleDice3Player.mainvalue != -1 ||
-            ShuffleDice3Player.value < Remaining && ShuffleDice3Player.value != -1 ||
-            ShuffleDice3Player.value2 < Remaining && ShuffleDice3Player.value2 != -1)
+        Debug.Log("GreenRemaining Location [" + loc + "]  :  " + remaining);
+        if (ShuffleDice3Player.mainvalue < remaining && ShuffleDice3Player.mainvalue != -1 ||
+            ShuffleDice3Player.value < remaining && ShuffleDice3Player.value != -1 ||
+            ShuffleDice3Player.value2 < remaining && ShuffleDice3Player.value2 != -1)
         {
             return false;
         }
@@ -1452,23 +1452,23 @@ public class LudoManager3Player : MonoBehaviour
         {
             return true;
         }
-        int Remaining = 0;
+        int remaining = 0;
 
         if (loc >= 58)
         {
-            Remaining = 63 - loc;
+            remaining = 63 - loc;
 
         }
         else if (loc > -1 && loc < 25)
         {
-            Remaining = 63 - loc - 33;
+            remaining = 63 - loc - 33;
         }
         else if (loc > 25 && loc < 52)
         {
-            Remaining = 63 - loc + 19;
+            remaining = 63 - loc + 19;
         }
-        Debug.Log("GreenRemaining Location [" + loc + "]  :  " + Remaining);
-        if (ShuffleDice3Player.mainvalue < Remaining && ShuffleDice3Player.mainvalue != -1)
+        Debug.Log("GreenRemaining Location [" + loc + "]  :  " + remaining);
+        if (ShuffleDice3Player.mainvalue < remaining && ShuffleDice3Player.mainvalue != -1)
         {
             return false;
         }
@@ -1485,28 +1485,28 @@ public class LudoManager3Player : MonoBehaviour
         {
             return true;
         }
-        int Remaining = 0;
+        int remaining = 0;
 
         if (loc >= 64)
         {
-            Remaining = 69 - loc;
+            remaining = 69 - loc;
 
         }
         else if (loc > -1 && loc < 12)
         {
             // For positions 0 to 11 the distance is 17 - loc. At 11 it is 6: one step to 64, then
             // five more to 69.
-            Remaining = 69 - loc - 52;
+            remaining = 69 - loc - 52;
         }
         else if (loc > 12 && loc < 52)
         {
             // For positions 13 to 51 the distance is 69 - loc, so a piece at 13 has 56 left.
-            Remaining = 69 - loc;
+            remaining = 69 - loc;
         }
-        Debug.Log("RedRemaining Location [" + loc + "]  :  " + Remaining);
-        if (ShuffleDice3Player.mainvalue < Remaining && ShuffleDice3Player.mainvalue != -1 ||
-            ShuffleDice3Player.value < Remaining && ShuffleDice3Player.value != -1 ||
-            ShuffleDice3Player.value2 < Remaining && ShuffleDice3Player.value2 != -1)
+        Debug.Log("RedRemaining Location [" + loc + "]  :  " + remaining);
+        if (ShuffleDice3Player.mainvalue < remaining && ShuffleDice3Player.mainvalue != -1 ||
+            ShuffleDice3Player.value < remaining && ShuffleDice3Player.value != -1 ||
+            ShuffleDice3Player.value2 < remaining && ShuffleDice3Player.value2 != -1)
         {
             return false;
         }
@@ -1523,23 +1523,23 @@ public class LudoManager3Player : MonoBehaviour
         {
             return true;
         }
-        int Remaining = 0;
+        int remaining = 0;
 
         if (loc >= 64)
         {
-            Remaining = 69 - loc;
+            remaining = 69 - loc;
 
         }
         else if (loc > -1 && loc < 12)
         {
-            Remaining = 69 - loc - 52;
+            remaining = 69 - loc - 52;
         }
         else if (loc > 12 && loc < 52)
         {
-            Remaining = 69 - loc;
+            remaining = 69 - loc;
         }
-        Debug.Log("RedRemaining Location [" + loc + "]  :  " + Remaining);
-        if (ShuffleDice3Player.mainvalue < Remaining && ShuffleDice3Player.mainvalue != -1)
+        Debug.Log("RedRemaining Location [" + loc + "]  :  " + remaining);
+        if (ShuffleDice3Player.mainvalue < remaining && ShuffleDice3Player.mainvalue != -1)
         {
             return false;
         }
