@@ -195,7 +195,7 @@ public class CPULudoManager2Player : MonoBehaviour
         // step lands on path[0].
         path.Add(tilePosition.GetTileCenter(8, 14));
         // Index 52 starts the yellow home column. It runs up the middle to 57 at tile (7,8), the
-        // tile Destroy uses for a finished yellow piece.
+        // tile SendToDestination uses for a finished yellow piece.
         path.Add(tilePosition.GetTileCenter(7, 13));
         path.Add(tilePosition.GetTileCenter(7, 12));
         path.Add(tilePosition.GetTileCenter(7, 11));
@@ -1070,7 +1070,7 @@ public class CPULudoManager2Player : MonoBehaviour
         Destroy(CPUShuffleDice2Player.go);
         Destroy(CPUShuffleDice2Player.go2);
 
-        GameObject rotate = CPUShuffleDice2Player.dise;
+        GameObject dice = CPUShuffleDice2Player.dise;
         // The turn is only toggled when prevalue is not 10, so the same side rolls again.
         if (CPUShuffleDice2Player.prevalue == 10)
         {
@@ -1082,15 +1082,15 @@ public class CPULudoManager2Player : MonoBehaviour
         }
         if (isYellowTurn)
         {
-            rotate.transform.SetPositionAndRotation(DiseOriginPos.DiseYellow, Quaternion.Euler(90, 0, 0));
+            dice.transform.SetPositionAndRotation(DiseOriginPos.DiseYellow, Quaternion.Euler(90, 0, 0));
         }
         else
         {
-            rotate.transform.SetPositionAndRotation(DiseOriginPos.DiseGreen, Quaternion.Euler(90, 0, 0));
+            dice.transform.SetPositionAndRotation(DiseOriginPos.DiseGreen, Quaternion.Euler(90, 0, 0));
         }
 
-        rotate.GetComponent<Renderer>().enabled = true;
-        rotate.GetComponent<BoxCollider>().enabled = true;
+        dice.GetComponent<Renderer>().enabled = true;
+        dice.GetComponent<BoxCollider>().enabled = true;
         // The dice objects go, the flags reset, and then the dice are re-armed. Any d1/d2
         // selection from the finished roll is dropped.
         CPUShuffleDice2Player.diceFlag = true;
@@ -1492,10 +1492,7 @@ public class CPULudoManager2Player : MonoBehaviour
                 {
                     location[index] = 25;
                 }
-                // This calls the class's own Destroy(int) overload, which finishes piece x. It
-                // does not call UnityEngine.Object.Destroy, and renaming either one changes which
-                // runs.
-                Destroy(x);
+                SendToDestination(x);
                 TowardsHome(index);
                 return;
             }
@@ -1505,7 +1502,7 @@ public class CPULudoManager2Player : MonoBehaviour
     /// Moves piece x onto its finishing cell: 57 at tile (7,8) for yellow, 63 at tile (7,6) for
     /// green. Stacking is adjusted before and after so that finished pieces share the cell.
     /// </summary>
-    private void Destroy(int x)
+    private void SendToDestination(int x)
     {
         // Run while x is still on its old cell, so a lone piece left behind returns to full size.
         Increasesize(location[x], x);
@@ -1643,7 +1640,7 @@ public class CPULudoManager2Player : MonoBehaviour
         // propagates from Update.
         try
         {
-            NewMethod();
+            TrackSelection();
         }
         catch (System.ArgumentOutOfRangeException ex)
         {
@@ -1652,7 +1649,7 @@ public class CPULudoManager2Player : MonoBehaviour
 
     }
 
-    private void NewMethod()
+    private void TrackSelection()
     {
         if (Input.GetMouseButtonDown(0))
         {

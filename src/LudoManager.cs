@@ -25,7 +25,7 @@ public class LudoManager : MonoBehaviour
     /// Counts colours that have brought all four pieces in. It is per instance and is never reset
     /// here.
     /// </summary>
-    private int tempgameovercnt=0;
+    private int finishedColours=0;
     private const float TILE_SIZE = 1.0f;
     private const float TILE_OFFSET = 0.5f;
     
@@ -1677,28 +1677,28 @@ public class LudoManager : MonoBehaviour
     {
         if (AllYellowatdest() && isYellowActive)
         {
-            tempgameovercnt++;
+            finishedColours++;
             isYellowActive = false;
         }
         if (AllGreenatdest() && isGreenActive)
         {
-            tempgameovercnt++;
+            finishedColours++;
             isGreenActive = false;
         }
 
         if (AllRedatdest() && isRedActive)
         {
-            tempgameovercnt++;
+            finishedColours++;
             isRedActive = false;
         }
 
         if (AllBlueatdest() && isBlueActive)
         {
-            tempgameovercnt++;
+            finishedColours++;
             isBlueActive = false;
         }
 
-        if(tempgameovercnt == 3)   //GameOver popup
+        if(finishedColours == 3)   //GameOver popup
         {
             Instantiate(gameover, new Vector3(7.5f, 0, 7.5f), Quaternion.Euler(90, 0, 0));
             freezAlll();
@@ -2086,7 +2086,7 @@ public class LudoManager : MonoBehaviour
                 {
                     location[destroyat] = 38;
                 }
-                Destroy(x);
+                SendToDestination(x);
 
                 TowardsHome(destroyat);
 
@@ -2096,10 +2096,9 @@ public class LudoManager : MonoBehaviour
     }//to check any piece is at the same place
 
     /// <summary>
-    /// Not Unity's Object.Destroy: this int overload moves piece x to its colour's goal index and
-    /// goal tile.
+    /// Moves piece x to its colour's goal index and goal tile.
     /// </summary>
-    void Destroy(int x)
+    void SendToDestination(int x)
     {
         Increasesize(location[x], x);
 
@@ -2501,7 +2500,7 @@ public class LudoManager : MonoBehaviour
         // An out-of-range index during selection or drawing is logged rather than stopping Update.
         try
         {
-            NewMethod();
+            TrackSelection();
         }
         catch(ArgumentOutOfRangeException ex)
         {
@@ -2510,7 +2509,7 @@ public class LudoManager : MonoBehaviour
 
     }
 
-    private void NewMethod()
+    private void TrackSelection()
     {
         // Selection and board drawing run on every frame except the one where the left button goes
         // down.

@@ -1207,9 +1207,7 @@ public class LudoManager2Player : MonoBehaviour
                 {
                     location[killpiece] = 25;
                 }
-                // This is the int overload below, not Object.Destroy. It moves the capturing piece
-                // to its destination tile.
-                Destroy(x);
+                SendToDestination(x);
                 TowardsHome(killpiece);
 
             }
@@ -1219,7 +1217,7 @@ public class LudoManager2Player : MonoBehaviour
     /// Puts piece x on its destination (57 or 63) at the board centre and rearranges any pieces
     /// that were sharing its old tile or share the new one.
     /// </summary>
-    private void Destroy(int x)
+    private void SendToDestination(int x)
     {
         // This must run while location[x] still holds the old tile, so the piece left behind is
         // restored.
@@ -1301,7 +1299,7 @@ public class LudoManager2Player : MonoBehaviour
     {
         QuiteControl();
         PiecesFreeze();
-        TryingToSolveForLoop();
+        TryTrackSelection();
     }
 
     /// <summary>
@@ -1331,11 +1329,11 @@ public class LudoManager2Player : MonoBehaviour
     /// Exceptions of this kind from the per-frame selection code are logged instead of stopping
     /// Update.
     /// </summary>
-    private void TryingToSolveForLoop()
+    private void TryTrackSelection()
     {
         try
         {
-            TestingLoop();
+            TrackSelection();
         }
         catch (System.ArgumentOutOfRangeException e)
         {
@@ -1367,7 +1365,7 @@ public class LudoManager2Player : MonoBehaviour
     /// <summary>
     /// Selection tracking and the debug grid only run on frames without a left-click.
     /// </summary>
-    private void TestingLoop()
+    private void TrackSelection()
     {
         if (Input.GetMouseButtonDown(0))
         {
@@ -1721,7 +1719,7 @@ public class LudoManager2Player : MonoBehaviour
         if (loc != -1)
         {
             int count = 0;
-            int add = -1;
+            int index = -1;
             for (int i = 0; i < origin.Count; i++)
             {
                 if (location[i] == loc && i != x)
@@ -1729,16 +1727,16 @@ public class LudoManager2Player : MonoBehaviour
                     if (loc != 25 && i > 3 || (loc != -1 && i < 4))
                     {
                         count++;
-                        add = i;
+                        index = i;
                     }
                 }
             }
             if (count == 1)
             {
-                if ((add != -1 && add < 4) || (add != 25 && add != -1 && add > 3))
+                if ((index != -1 && index < 4) || (index != 25 && index != -1 && index > 3))
                 {
-                    Pieces[add].transform.localScale = new Vector3(0.96f, 0.96f, 0.96f);
-                    Pieces[add].transform.SetPositionAndRotation(path[location[x]], Quaternion.Euler(90, 0, 0));
+                    Pieces[index].transform.localScale = new Vector3(0.96f, 0.96f, 0.96f);
+                    Pieces[index].transform.SetPositionAndRotation(path[location[x]], Quaternion.Euler(90, 0, 0));
                 }
             }
         }
@@ -1970,16 +1968,16 @@ public class LudoManager2Player : MonoBehaviour
     /// </summary>
     private void DrawLudoBoard()
     {
-        Vector3 left30 = Vector3.right * 15 * boxsize;
-        Vector3 up30 = Vector3.forward * 15 * boxsize;
+        Vector3 widthLine = Vector3.right * 15 * boxsize;
+        Vector3 heightLine = Vector3.forward * 15 * boxsize;
         for (int i = 0; i <= 15; i++)
         {
             start = Vector3.forward * i * boxsize;
-            Debug.DrawLine(start, start + left30);
+            Debug.DrawLine(start, start + widthLine);
             for (int j = 0; j <= 15; j++)
             {
                 start = Vector3.right * j * boxsize;
-                Debug.DrawLine(start, start + up30);
+                Debug.DrawLine(start, start + heightLine);
             }
         }
 

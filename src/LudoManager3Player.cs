@@ -17,7 +17,7 @@ public class LudoManager3Player : MonoBehaviour
     private const float TILE_SIZE = 1f;
     private const float TILE_OFFSET = .5f;
     private Vector3 start;
-    private int tempgameovercnt=0;
+    private int finishedColours=0;
 
     public List<Vector3> path;
     public List<Vector3> origin;
@@ -223,24 +223,24 @@ public class LudoManager3Player : MonoBehaviour
      
         if (AllYellowatdest() && isYellowActive)
         {
-            tempgameovercnt++;
+            finishedColours++;
             isYellowActive = false;
 
         }
         if (AllGreenatdest() && isGreenActive)
         {
-            tempgameovercnt++;
+            finishedColours++;
             isGreenActive = false;
 
         }
         if (AllRedatdest() && isRedActive)
         {
-            tempgameovercnt++;
+            finishedColours++;
             isRedActive = false;
 
         }
 
-        if (tempgameovercnt == 2)
+        if (finishedColours == 2)
         {
            Instantiate(gameover, new Vector3(7.5f, 0, 7.5f), Quaternion.Euler(90, 0, 0));
            freezAlll();
@@ -1747,7 +1747,7 @@ public class LudoManager3Player : MonoBehaviour
                         location[hit] = 12;
                     // The capturing piece is taken straight to its side's last cell (57, 63 or
                     // 69). Finishing a piece is the reward for a capture.
-                    Destroy(x);
+                    SendToDestination(x);
                     TowardsHome(hit);
                     return;
                 }
@@ -1760,7 +1760,7 @@ public class LudoManager3Player : MonoBehaviour
     /// Sends piece x to its side's final cell. Increasesize runs first, while location still holds
     /// the old cell, so a piece that shared that cell is restored to full size.
     /// </summary>
-    void Destroy(int x)
+    void SendToDestination(int x)
     {
         Increasesize(location[x], x);
         if (x < 4 && x > -1)
@@ -1964,7 +1964,7 @@ public class LudoManager3Player : MonoBehaviour
 		// bad frame does not stop Update.
 		try
         {
-            NewMethod();
+            TrackSelection();
         }
         catch (System.ArgumentOutOfRangeException e)
         {
@@ -1976,7 +1976,7 @@ public class LudoManager3Player : MonoBehaviour
     /// Handles one frame of board input. A left click only raycasts; on any other frame the hovered
     /// tile is updated and the debug grid is drawn.
     /// </summary>
-    private void NewMethod()
+    private void TrackSelection()
     {
         // has a piece been selected
         if (Input.GetMouseButtonDown(0))
